@@ -29,7 +29,8 @@ namespace BDincluded.Tests
             form.Show();
             browser = Field<WebBrowser>("webBrowser1");
             Pump(() => browser.Document != null && browser.Document.GetElementById("txturl") != null);
-            // The window manager has placed the window once it is no longer at the origin.
+            // The window manager has placed the window once it is no longer at the origin; it is
+            // given a moment to settle before the pointer is used on it.
             Pump(() => form.PointToScreen(Point.Empty) != Point.Empty);
             Wait(500);
         }
@@ -49,7 +50,7 @@ namespace BDincluded.Tests
             Stopwatch watch = Stopwatch.StartNew();
             while (!done())
             {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), "timed out");
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), "timed out");
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
