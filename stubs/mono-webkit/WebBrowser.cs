@@ -1,7 +1,8 @@
 // Stand-in for a browser engine: this machine has none for Mono's WebBrowser control. Mono loads
 // this assembly (mono-webkit) through its own hook when MONO_BROWSER_ENGINE=webkit. It reads a
 // local page, parses its HTML into elements, draws a plain view of its table rows (no CSS, no
-// script, no images, no network; a link's text in blue) and raises the document's MouseDown and the load events.
+// script, no images, no network; a link's text in blue) and raises the document's MouseDown and
+// the load events.
 // Members the program does not use do nothing or throw NotSupportedException.
 using System;
 using System.Collections;
