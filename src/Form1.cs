@@ -300,7 +300,7 @@ namespace BDincluded
                         string stringurl = this.webBrowser1.Document.GetElementById("txturl").GetAttribute("value").Trim().ToString();
                         try
                         {
-                            turl = helpcom.ToDBC(stringurl).Replace("http://", "");
+                            turl = helpcom.ToDBC(stringurl).Replace("http://", "").Replace("https://", "");
                             // The placeholder text in the box counts as empty input.
                             if (turl.Length == 0 || turl == "请输入网站地址")
                             {
@@ -558,7 +558,12 @@ namespace BDincluded
             }
             catch
             {
-
+                // A failed last step, or an address that can't be parsed, still reports the final
+                // stage, so the page does not stay loading.
+                if (i == 19)
+                {
+                    backgroundWorker1.ReportProgress(1);
+                }
             }
         }
         public void showweb()

@@ -20,7 +20,7 @@ namespace Mono.WebKit
     public class WebBrowser : IWebBrowser, INavigation
     {
         const int RowHeight = 24, ColumnWidth = 200, InputWidth = 160;
-        Control view;
+        internal Control view;
         internal string url;
         Element document, focused;
 
@@ -317,6 +317,8 @@ namespace Mono.WebKit
                         }
                     }
                 }
+                // A changed page is drawn anew, as a browser does.
+                browser.view.Invalidate();
             }
         }
 

@@ -139,6 +139,16 @@ namespace BDincluded.Tests
             Pump(() => Label() == "完成" && browser.Document.GetElementsByTagName("th")[0].InnerHtml.Contains("（example.org/path）"));
             Assert.Equal("<a href=\"http://www.baidu.com/s?wd=example.org\" target=\"_blank\">4</a>", Results()[1].InnerHtml);
             Assert.DoesNotContain("gd.gif", browser.Document.GetElementsByTagName("table")[1].InnerHtml);
+
+            Type("https://www.example.com");
+            PressElement("1");
+            Pump(() => Label() == "完成" && browser.Document.GetElementsByTagName("th")[0].InnerHtml.Contains("（www.example.com）"));
+            Assert.Equal("<a href=\"http://www.baidu.com/s?wd=www.example.com\" target=\"_blank\">7</a>", Results()[1].InnerHtml);
+
+            // An address that can't be parsed still ends the run: the page is written anew, done.
+            Type("www.example .com");
+            PressElement("1");
+            Pump(() => Label() == "完成" && browser.Document.GetElementById("txturl").GetAttribute("value") == "请输入网站地址");
         }
 
         [Fact]
