@@ -156,7 +156,6 @@ namespace Mono.WebKit
             {
                 LoadCommited(this, new LoadCommitedEventArgs(url));
             }
-            view.Invalidate();
             if (LoadFinished != null)
             {
                 LoadFinished(this, new LoadFinishedEventArgs(url));
