@@ -297,7 +297,7 @@ namespace BDincluded
                 {
                     if (id == "1")
                     {
-                        string stringurl = this.webBrowser1.Document.GetElementById("txturl").GetAttribute("value").Trim().ToString();
+                        string stringurl = this.webBrowser1.Document.GetElementById("txturl").GetAttribute("value").Trim();
                         try
                         {
                             turl = helpcom.ToDBC(stringurl).Replace("http://", "").Replace("https://", "");
@@ -383,8 +383,7 @@ namespace BDincluded
         {
             try
             {
-                Uri u = new Uri("http://" + turl);
-                string domain = u.Host;
+                string domain = new Uri("http://" + turl).Host;
                 switch (i)
                 {
                     case 0:
