@@ -310,9 +310,9 @@ namespace BDincluded
                             // The third cell of the first table holds the button label. Both the
                             // initial "提&nbsp;&nbsp;交" and a previous "完成" become "获取中" while the
                             // lookup runs.
-                            string c = webBrowser1.Document.GetElementsByTagName("table")[0].GetElementsByTagName("td")[2].InnerHtml;
-                            string c2 = c.Replace("提&nbsp;&nbsp;交", "获取中").Replace("完成", "获取中");
-                            webBrowser1.Document.GetElementsByTagName("table")[0].GetElementsByTagName("td")[2].InnerHtml = c2;
+                            string label = webBrowser1.Document.GetElementsByTagName("table")[0].GetElementsByTagName("td")[2].InnerHtml;
+                            string busyLabel = label.Replace("提&nbsp;&nbsp;交", "获取中").Replace("完成", "获取中");
+                            webBrowser1.Document.GetElementsByTagName("table")[0].GetElementsByTagName("td")[2].InnerHtml = busyLabel;
                             // If a run is already going, the click only changes the label and
                             // starts nothing.
                             if (!backgroundWorker1.IsBusy)
@@ -418,8 +418,8 @@ namespace BDincluded
                         {
                             // The scraped count is HTML-encoded before it goes into the link text.
                             // The host comes from Uri.Host and is inserted as it is.
-                            string st = WebUtility.HtmlEncode(helpweb.GetYMCount(domain));
-                            bd.bdhave = "<a href=\"http://www.baidu.com/s?wd=" + domain + "\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetYMCount(domain));
+                            bd.bdhave = "<a href=\"http://www.baidu.com/s?wd=" + domain + "\" target=\"_blank\">" + count + "</a>";
                             // No backlink figure is fetched for this row, so it always shows "--".
                             bd.bdflhave = "--"; 
                             backgroundWorker1.ReportProgress(0);
@@ -427,127 +427,127 @@ namespace BDincluded
                         break;
                     case 2:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetYMJRCount(domain));
-                            bd.bdsl24 = "<a href=\"http://www.baidu.com/s?q1=site%3A" + domain + "&lm=1\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetYMJRCount(domain));
+                            bd.bdsl24 = "<a href=\"http://www.baidu.com/s?q1=site%3A" + domain + "&lm=1\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 3:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetYMJRlian(domain));
-                            bd.bdfl24 = "<a href=\"http://www.baidu.com/s?wd=domain%3A" + domain + "&lm=1\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetYMJRlian(domain));
+                            bd.bdfl24 = "<a href=\"http://www.baidu.com/s?wd=domain%3A" + domain + "&lm=1\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 4:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetYMZhouCount(domain));
-                            bd.bdslzhou = "<a href=\"http://www.baidu.com/s?q1=site%3A" + domain + "&lm=7\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetYMZhouCount(domain));
+                            bd.bdslzhou = "<a href=\"http://www.baidu.com/s?q1=site%3A" + domain + "&lm=7\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 5:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetYMzhoulian(domain));
-                            bd.bdflzhou = "<a href=\"http://www.baidu.com/s?wd=domain%3A" + domain + "&lm=7\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetYMzhoulian(domain));
+                            bd.bdflzhou = "<a href=\"http://www.baidu.com/s?wd=domain%3A" + domain + "&lm=7\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 6:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetYMYueCount(domain));
-                            bd.bdslyue = "<a href=\"http://www.baidu.com/s?q1=site%3A" + domain + "&lm=30\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetYMYueCount(domain));
+                            bd.bdslyue = "<a href=\"http://www.baidu.com/s?q1=site%3A" + domain + "&lm=30\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 7:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetYMyuelian(domain));
-                            bd.bdflyue = "<a href=\"http://www.baidu.com/s?wd=domain%3A" + domain + "&lm=30\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetYMyuelian(domain));
+                            bd.bdflyue = "<a href=\"http://www.baidu.com/s?wd=domain%3A" + domain + "&lm=30\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 8:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetYMAllCount(domain));
-                            bd.bdslcount = "<a href=\"http://www.baidu.com/s?q1=site%3A" + domain + "\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetYMAllCount(domain));
+                            bd.bdslcount = "<a href=\"http://www.baidu.com/s?q1=site%3A" + domain + "\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 9:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetYMAllFanlian(domain));
-                            bd.bdflcount = "<a href=\"http://www.baidu.com/s?wd=domain%3A" + domain + "\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetYMAllFanlian(domain));
+                            bd.bdflcount = "<a href=\"http://www.baidu.com/s?wd=domain%3A" + domain + "\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 10:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetGGAllsl(domain));
-                            bd.ggsl = "<a href=\"http://www.google.com.hk/search?q=site%3A" + domain + "\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetGGAllsl(domain));
+                            bd.ggsl = "<a href=\"http://www.google.com.hk/search?q=site%3A" + domain + "\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 11:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetGGAllfl(domain));
-                            bd.ggfl = "<a href=\"http://www.google.com.hk/search?q=link%3A" + domain + "\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetGGAllfl(domain));
+                            bd.ggfl = "<a href=\"http://www.google.com.hk/search?q=link%3A" + domain + "\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 12:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetSSSlCount(domain));
-                            bd.sssl = "<a href=\"http://www.soso.com/q?&w=site%3A" + domain + "\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetSSSlCount(domain));
+                            bd.sssl = "<a href=\"http://www.soso.com/q?&w=site%3A" + domain + "\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 13:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetSSFlCount(domain));
-                            bd.ssfl = "<a href=\"http://www.soso.com/q?w=link%3A" + domain + "\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetSSFlCount(domain));
+                            bd.ssfl = "<a href=\"http://www.soso.com/q?w=link%3A" + domain + "\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 14:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetSGSlCount(domain));
-                            bd.sgsl = "<a href=\"http://www.sogou.com/web?query=site%3A" + domain + "\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetSGSlCount(domain));
+                            bd.sgsl = "<a href=\"http://www.sogou.com/web?query=site%3A" + domain + "\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 15:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetSGFlCount(domain));
-                            bd.sgfl = "<a href=\"http://www.sogou.com/web?query=%22" + domain + "%22\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetSGFlCount(domain));
+                            bd.sgfl = "<a href=\"http://www.sogou.com/web?query=%22" + domain + "%22\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 16:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.Get360SlCount(domain));
-                            bd.sl360 = "<a href=\"http://www.so.com/s?q=site%3A" + domain + "\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.Get360SlCount(domain));
+                            bd.sl360 = "<a href=\"http://www.so.com/s?q=site%3A" + domain + "\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 17:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.Get360FlCount(domain));
-                            bd.fl360 = "<a href=\"http://www.so.com/s?q=%22" + domain + "%22\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.Get360FlCount(domain));
+                            bd.fl360 = "<a href=\"http://www.so.com/s?q=%22" + domain + "%22\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 18:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetYDSlCount(domain));
-                            bd.ydsl = "<a href=\"http://www.youdao.com/search?q=site%3A" + domain + "\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetYDSlCount(domain));
+                            bd.ydsl = "<a href=\"http://www.youdao.com/search?q=site%3A" + domain + "\" target=\"_blank\">" + count + "</a>";
                             backgroundWorker1.ReportProgress(0);
                         }
                         break;
                     case 19:
                         {
-                            string st = WebUtility.HtmlEncode(helpweb.GetYDFlCount(domain));
-                            bd.ydfl = "<a href=\"http://www.youdao.com/search?q=link%3A" + domain + "\" target=\"_blank\">" + st + "</a>";
+                            string count = WebUtility.HtmlEncode(helpweb.GetYDFlCount(domain));
+                            bd.ydfl = "<a href=\"http://www.youdao.com/search?q=link%3A" + domain + "\" target=\"_blank\">" + count + "</a>";
                             // The last step reports 1 rather than 0, which makes ProgressChanged
                             // write the finished page.
                             backgroundWorker1.ReportProgress(1);
